@@ -95,8 +95,8 @@ public class SelectTool : MonoBehaviour
                 foreach (GameObject sphere in SimpleShapeManipulation.Spheres)
                     sphere.GetComponent<HapticProperties>().fixedObj = false;
 
-                foreach (GameObject cube in SimpleShapeManipulation.thickLines)
-                    cube.GetComponent<HapticProperties>().fixedObj = false;
+                foreach (GameObject line in SimpleShapeManipulation.thickLines)
+                    line.GetComponent<HapticProperties>().fixedObj = false;
                 foreach (GameObject polyline in SimpleShapeManipulation.thickPolylines)
                     polyline.GetComponent<HapticProperties>().fixedObj = false;
                 foreach (GameObject polylineEnds in SimpleShapeManipulation.thickPolylinesEnds)
